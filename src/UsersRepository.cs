@@ -3,7 +3,6 @@ using Questionnaire.Core.Repository;
 using System.Data.Linq;
 using System.Linq;
 using Questionnaire.DataProvider;
-using Questionnaire.DataEntities.ViewModel;
 using System;
 
 namespace Questionnaire.SQLServceProvider
