@@ -8,14 +8,14 @@ namespace Questionnaire.SQLServceProvider
 {
     public class QuestionRepository : IQuestionRepository
     {
-        /// <summary>
-        /// Without load options, related Options and QuestionType cannot be read once the context
-        /// is disposed.
-        /// </summary>
         public List<Question> GetQuestions()
         {
             using (RepositoryContext context = new RepositoryContext())
             {
+                System.Data.Linq.DataLoadOptions options = new System.Data.Linq.DataLoadOptions();
+                options.LoadWith<Question>(p => p.Options);
+                options.LoadWith<Question>(p => p.QuestionType);
+                context.LoadOptions = options;
                 return context.GetTable<Question>().ToList();
             }
         }

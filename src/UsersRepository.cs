@@ -66,9 +66,8 @@ namespace Questionnaire.SQLServceProvider
         {
             using (RepositoryContext context = new RepositoryContext())
             {
-                // No matching row yields null, and DeleteOnSubmit then throws instead of returning
-                // false.
                 var user = context.GetTable<Users>().Where(p => p.userId == Convert.ToDecimal(userId)).FirstOrDefault();
+                if (user == null) return false;
                 context.GetTable<Users>().DeleteOnSubmit(user);
                 context.SubmitChanges();
                 return true;

@@ -17,7 +17,9 @@ namespace Questionnaire.Tests
         [Fact]
         public void GetQuestionsLoadsOptionsAndType()
         {
-            Assert.Equal(3, new QuestionRepository().GetQuestions().Count);
+            Question last = new QuestionRepository().GetQuestions().Last();
+            Assert.Equal(new[] { 5, 6 }, last.Options.Select(o => o.optionId));
+            Assert.Equal(2, last.QuestionType.typeId);
             List<Question> typed = new QuestionRepository().GetQuestions(1);
             Assert.Equal(new[] { 1, 2 }, typed.Select(q => q.questionId));
             Assert.Equal(new[] { 3, 4 }, typed[1].Options.Select(o => o.optionId));
@@ -43,6 +45,7 @@ namespace Questionnaire.Tests
             int id = (int)users.CreateUser(new Users()).userId;
             Assert.True(users.Delete(id));
             Assert.Equal(0, users.GetCount());
+            Assert.False(users.Delete(id));
         }
 
         [Fact]
