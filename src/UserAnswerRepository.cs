@@ -26,10 +26,9 @@ namespace Questionnaire.SQLServceProvider
         /// </summary>
         public bool SaveUserAnswer(List<UserAnswer> userAnswerList)
         {
-            var data=userAnswerList.AsEnumerable();
             using (RepositoryContext context = new RepositoryContext())
             {
-                context.GetTable<UserAnswer>().InsertAllOnSubmit(data );
+                context.GetTable<UserAnswer>().InsertAllOnSubmit(userAnswerList);
                 context.SubmitChanges();
                 return true;
             }
