@@ -54,7 +54,7 @@ namespace Questionnaire.SQLServceProvider
             {
                 // All answers for the respondent are deleted in one submit; if there are none,
                 // nothing is deleted and true is still returned.
-                var answer = context.GetTable<UserAnswer>().Where(p => p.userId ==Convert.ToDecimal(userId)).AsEnumerable();
+                var answer = context.GetTable<UserAnswer>().Where(p => p.userId == userId).AsEnumerable();
                 context.GetTable<UserAnswer>().DeleteAllOnSubmit(answer);
                 context.SubmitChanges();
                 return true;

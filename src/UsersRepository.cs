@@ -66,7 +66,7 @@ namespace Questionnaire.SQLServceProvider
         {
             using (RepositoryContext context = new RepositoryContext())
             {
-                var user = context.GetTable<Users>().Where(p => p.userId == Convert.ToDecimal(userId)).FirstOrDefault();
+                var user = context.GetTable<Users>().Where(p => p.userId == userId).FirstOrDefault();
                 if (user == null) return false;
                 context.GetTable<Users>().DeleteOnSubmit(user);
                 context.SubmitChanges();
