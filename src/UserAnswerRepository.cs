@@ -54,8 +54,8 @@ namespace Questionnaire.SQLServceProvider
             {
                 // All answers for the respondent are deleted in one submit; if there are none,
                 // nothing is deleted and true is still returned.
-                var answer = context.GetTable<UserAnswer>().Where(p => p.userId == userId).AsEnumerable();
-                context.GetTable<UserAnswer>().DeleteAllOnSubmit(answer);
+                var answers = context.GetTable<UserAnswer>().Where(p => p.userId == userId);
+                context.GetTable<UserAnswer>().DeleteAllOnSubmit(answers);
                 context.SubmitChanges();
                 return true;
             }
